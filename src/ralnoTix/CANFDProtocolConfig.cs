@@ -77,6 +77,7 @@ namespace ralnoTix
         private void CANFD_Protocol_Config_OK_Click(object sender, EventArgs e)
         {
             CANFDProtocolParam data = new CANFDProtocolParam();
+            ConfigUpdateEventArgs args;
             try
             {
                 // Convert.ToInt32 throws on empty, non-numeric or out-of-range text. Because every
@@ -107,17 +108,16 @@ namespace ralnoTix
                 data.DSamplePoint = DSamplePoint;
 
                 // generate event --> notify main-form
-                ConfigUpdateEventArgs args = new ConfigUpdateEventArgs(data, false, false);
-                ConfigUpdated(this, args);
+                args = new ConfigUpdateEventArgs(data, false, false);
             }
             catch
             {
                 // generate event --> notify main-form
-                ConfigUpdateEventArgs args = new ConfigUpdateEventArgs(data, true, true);
+                args = new ConfigUpdateEventArgs(data, true, true);
                 // Error and quit are both set, so the owner sees a failed parse as a closed
                 // dialog.
-                ConfigUpdated(this, args);
             }
+            ConfigUpdated(this, args);
             
             // The dialog closes on both success and input error.
             Close();    

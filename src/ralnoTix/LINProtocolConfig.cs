@@ -58,6 +58,7 @@ namespace ralnoTix
         {
             LINProtocolParam param;
             param = new LINProtocolParam();
+            ConfigUpdateEventArgs e1;
             try
             {
                 // Empty or non-numeric text throws FormatException, and values outside the Int32
@@ -65,14 +66,13 @@ namespace ralnoTix
                 // 0 or a negative rate is accepted.
                 int br= Convert.ToInt32(txtBaudRate.Text.Trim());
                 param.baudRate = br;
-                ConfigUpdateEventArgs e1 = new ConfigUpdateEventArgs(param, false, false);
-                ConfigUpdated(this, e1);
+                e1 = new ConfigUpdateEventArgs(param, false, false);
             }
             catch
             {
-                ConfigUpdateEventArgs e1 = new ConfigUpdateEventArgs(param, true, true);
-                ConfigUpdated(this, e1);
+                e1 = new ConfigUpdateEventArgs(param, true, true);
             }
+            ConfigUpdated(this, e1);
 
             // The form closes after either outcome, so the handler must take the result from the
             // event.

@@ -9,7 +9,7 @@ namespace IAPLoader.FileParse.HEX
     /// Parses an Intel HEX file into records and then into contiguous data blocks. The reader only
     /// reads forward, so Read consumes the file once; a second call finds no records.
     /// </summary>
-    public class HexFile
+    public class HexFile : IDisposable
     {
         #region Class Variables
 
@@ -228,6 +228,7 @@ namespace IAPLoader.FileParse.HEX
             bool useholeindex = false;
             bool blockrelease = false;
             bool new_addr = false;
+            uint baseAddress = 0;
 
             DataBlock block = null;
             HexRecord record = null;
@@ -263,10 +264,10 @@ namespace IAPLoader.FileParse.HEX
                                     //if we need to add 'dark background' block
                                     if (record.Offset - _records[i - 1].Offset > _records[i - 1].Data.Length)
                                     {
-                                        // Keeps the upper 16 bits of the current base and takes
-                                        // the lower 16 bits from this offset. For example, a block
-                                        // at 0x08001000 and offset 0x2000 give 0x08002000.
-                                        uint newBlockOffset = block.Address & 0xFFFF0000;
+                                        // The new block starts at the current base plus this
+                                        // offset. For example, base 0x08000000 and offset 0x2000
+                                        // give 0x08002000.
+                                        uint newBlockOffset = baseAddress;
                                         newBlockOffset += record.Offset;
 
                                         if (useholeindex)
@@ -339,6 +340,7 @@ namespace IAPLoader.FileParse.HEX
                             if (!result.ErrorOccurred)
                             {
                                 block.Address = address;
+                                baseAddress = address;
                                 useholeindex = true;
                                 new_addr = true;
                             }
