@@ -222,10 +222,10 @@ namespace IAPLoader.FileParse.HEX
                 return new CptResult(null, "No records! Please Get hex records first!");
             }
 
-            // useholeindex means a block is open and must be committed before another starts.
+            // An open block (blockOpen) must be committed before another starts.
             // new_addr means the open block's address still lacks its first data record's offset.
             // blockrelease means EOF was seen, so any later records are ignored.
-            bool useholeindex = false;
+            bool blockOpen = false;
             bool blockrelease = false;
             bool new_addr = false;
             uint baseAddress = 0;
@@ -256,7 +256,7 @@ namespace IAPLoader.FileParse.HEX
                                     // record's offset.
                                     block = new DataBlock();
                                     block.Address = 0;
-                                    useholeindex = true;
+                                    blockOpen = true;
                                     new_addr = true;
                                 }
                                 else if (_records[i - 1].Type == HexRecordType.DataRecord)//if previous is also data record
@@ -270,9 +270,9 @@ namespace IAPLoader.FileParse.HEX
                                         uint newBlockOffset = baseAddress;
                                         newBlockOffset += record.Offset;
 
-                                        if (useholeindex)
+                                        if (blockOpen)
                                         {
-                                            useholeindex = false;
+                                            blockOpen = false;
                                             if (block.DataSize != 0)
                                                 _dataBlocks.Add(block);
 
@@ -281,7 +281,7 @@ namespace IAPLoader.FileParse.HEX
 
                                         block = new DataBlock();
                                         block.Address = newBlockOffset;
-                                        useholeindex = true;
+                                        blockOpen = true;
                                         // The address is already final here, so the offset must
                                         // not be added again below.
                                         new_addr = false;
@@ -291,7 +291,7 @@ namespace IAPLoader.FileParse.HEX
                                 block.Add(record.Data);
 
                                 //if we need to update the address of the current 'dark background' block
-                                if (useholeindex & new_addr)
+                                if (blockOpen & new_addr)
                                 {
                                     block.Address += record.Offset;
                                     new_addr = false;
@@ -303,9 +303,9 @@ namespace IAPLoader.FileParse.HEX
                             {
                                 // EOF commits the open block. A block holding no data is dropped
                                 // rather than added.
-                                if (useholeindex)
+                                if (blockOpen)
                                 {
-                                    useholeindex = false;
+                                    blockOpen = false;
                                     if (block.DataSize != 0)
                                         _dataBlocks.Add(block);
 
@@ -322,9 +322,9 @@ namespace IAPLoader.FileParse.HEX
                         case HexRecordType.ExtendedLinearAddressRecord:
 
                             //Finish off the current data block and start a new one
-                            if (useholeindex)
+                            if (blockOpen)
                             {
-                                useholeindex = false;
+                                blockOpen = false;
                                 if (block.DataSize != 0)
                                     _dataBlocks.Add(block);
 
@@ -341,7 +341,7 @@ namespace IAPLoader.FileParse.HEX
                             {
                                 block.Address = address;
                                 baseAddress = address;
-                                useholeindex = true;
+                                blockOpen = true;
                                 new_addr = true;
                             }
 
@@ -351,9 +351,9 @@ namespace IAPLoader.FileParse.HEX
                             {
                                 // A start address record closes the current block without opening
                                 // another one.
-                                if (useholeindex)
+                                if (blockOpen)
                                 {
-                                    useholeindex = false;
+                                    blockOpen = false;
                                     if (block.DataSize != 0)
                                         _dataBlocks.Add(block);
 
@@ -364,9 +364,9 @@ namespace IAPLoader.FileParse.HEX
 
                         case HexRecordType.StartSegmentAddressRecord:
                             {
-                                if (useholeindex)
+                                if (blockOpen)
                                 {
-                                    useholeindex = false;
+                                    blockOpen = false;
                                     if (block.DataSize != 0)
                                         _dataBlocks.Add(block);
 
