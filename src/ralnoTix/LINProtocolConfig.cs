@@ -64,8 +64,7 @@ namespace ralnoTix
                 // Empty or non-numeric text throws FormatException, and values outside the Int32
                 // range throw OverflowException; both reach the catch. There is no range check, so
                 // 0 or a negative rate is accepted.
-                int br= Convert.ToInt32(txtBaudRate.Text.Trim());
-                param.baudRate = br;
+                param.baudRate = Convert.ToInt32(txtBaudRate.Text.Trim());
                 e1 = new ConfigUpdateEventArgs(param, false, false);
             }
             catch
